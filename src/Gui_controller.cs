@@ -97,7 +97,7 @@ public class Gui_controller : MonoBehaviour
 						score += 5000;
 						bonusScore = false;
 						PlayerPrefs.GetInt ("killedzombies", zombieskilled);
-						highscore = PlayerPrefs.GetInt ("HighScore", score);
+						highscore = PlayerPrefs.GetInt ("HighScore", 0);
 						print ("Your Total Score is: " + totalscore);
 						PlayerPrefs.SetInt ("Score", score);
 						totalscore += PlayerPrefs.GetInt ("Score"); 

@@ -114,6 +114,7 @@ namespace UnityEngine
 		public static void SetInt (string key, int value) { prefs[key] = value; }
 		public static string GetString (string key) { return prefs.TryGetValue (key, out object v) && v is string s ? s : ""; }
 		public static void SetString (string key, string value) { prefs[key] = value; }
+		public static void DeleteAll () { prefs.Clear (); }
 		public static void Save () { File.WriteAllLines (file, prefs.Select (p => (p.Value is int ? "i\t" : "s\t") + p.Key + "\t" + p.Value)); }
 	}
 
