@@ -96,7 +96,7 @@ public class Gui_controller : MonoBehaviour
 						Invoke ("MissionComplete", 2);
 						score += 5000;
 						bonusScore = false;
-						PlayerPrefs.GetInt ("killedzombies", zombieskilled);
+						PlayerPrefs.SetInt ("killedzombies", zombieskilled);
 						highscore = PlayerPrefs.GetInt ("HighScore", 0);
 						print ("Your Total Score is: " + totalscore);
 						PlayerPrefs.SetInt ("Score", score);
@@ -115,10 +115,9 @@ public class Gui_controller : MonoBehaviour
 		{
 			FunCivilainKilled();
 		}
-		if (gameOver)
+		if (gameOver && levelfailed && !IsInvoking ("GameOver"))
 		{
-			// Re-invoked every frame while gameOver holds. The levelfailed flag keeps the
-			// interstitial to one showing.
+			// Invoked once: GameOver clears levelfailed, which also keeps the interstitial to one showing.
 			Invoke("GameOver",2);
 		}
 		if (score > highscore) 
@@ -218,9 +217,14 @@ public class Gui_controller : MonoBehaviour
 								player.SetActive (false);
 						}
 						camera.SetActive(true);
+						// pausemenu keeps the ads to one showing a pause; resuming sets it again.
+						if(pausemenu)
+						{
 						print ("I am in admob of gamepause");
 						AdsManager.ShowAdmobInterstitial ();
 						AdsManager.ShowBanner ();
+						pausemenu=false;
+						}
 			}	
 
 		// Resuming waits until the action camera is off, so time is not restarted during its shot.
@@ -229,10 +233,11 @@ public class Gui_controller : MonoBehaviour
 			Time.timeScale = 1;
 			hideadMobInt.SetActive (true);
 			img_pause.SetActive (false);
+			pausemenu=true;
 						if (player) {
 								player.SetActive (true);
 						}
-						if (gameOver && missioncomp) {
+						if (!gameOver && !missioncomp && !functioncall) {
 								camera.SetActive (false);
 						}
 

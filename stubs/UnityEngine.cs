@@ -23,7 +23,8 @@ namespace UnityEngine
 		internal List<Component> components = new List<Component> ();
 		public Transform transform { get; }
 		public bool activeSelf { get; private set; } = true;
-		public GameObject gameObject { get { return this; } }
+		// As in Unity, a destroyed object can't be used.
+		public GameObject gameObject { get { return this ? this : throw new InvalidOperationException (name + " has been destroyed"); } }
 
 		public GameObject (string name)
 		{
@@ -64,6 +65,7 @@ namespace UnityEngine
 		public static void print (object message) { Console.WriteLine (message); }
 		// Calls the named method after that many seconds of scaled game time.
 		public void Invoke (string methodName, float time) { Engine.invokes.Add ((this, methodName, Engine.time + time)); }
+		public bool IsInvoking (string methodName) { return Engine.invokes.Any (i => i.target == this && i.method == methodName); }
 	}
 
 	public class Texture2D : Object {}

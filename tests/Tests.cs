@@ -113,10 +113,12 @@ public class Tests
 	{
 		foreach (string press in new[] { "Escape", "FunPause" }) {
 			Fresh (2);
-			Run (press);
+			Run (press, "wait 1");
 			Assert.True (Time.timeScale == 0 && On ("img_pause") && !On ("player") && AdsManager.bannerShown && AdsManager.interstitialsShown == 1);
 			Run (press);
-			Assert.True (Time.timeScale == 1 && !On ("img_pause") && On ("player"));
+			Assert.True (Time.timeScale == 1 && !On ("img_pause") && On ("player") && !On ("camera"));
+			Run (press);
+			Assert.True (AdsManager.bannerShown && AdsManager.interstitialsShown == 2);
 		}
 	}
 
@@ -165,7 +167,7 @@ public class Tests
 
 		Fresh (2);
 		Run ("civiliankilled", "wait 3");
-		Assert.True (On ("img_levelfailedZombies") && !On ("player") && !On ("zombie") && AdsManager.interstitialsShown == 1);
+		Assert.True (On ("img_levelfailedZombies") && On ("camera") && !On ("player") && !On ("zombie") && AdsManager.interstitialsShown == 1);
 	}
 
 	[Fact]
