@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class AdsStartupScreen : MonoBehaviour {
 
-	public static bool admin = true;
+	public static bool showInterstitial = true;
 	// Use this for initialization
 	void Start () {
 		
 		AdsManager.ShowBanner ();
-		// Nothing here clears admin, so each Start shows the interstitial.
-		if (admin == true) {
+		// Nothing here clears showInterstitial, so each Start shows the interstitial.
+		if (showInterstitial == true) {
 			print("I am in start of menu");
 			AdsManager.ShowAdmobInterstitial();
 						

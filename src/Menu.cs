@@ -10,7 +10,7 @@ public AudioClip btn_click;
 	/// Static, so it survives scene loads; Update clears it after one frame, so the interstitial
 	/// shows once per app run.
 	/// </summary>
-	public static bool admin = true;
+	public static bool showInterstitial = true;
     public string loadedLevel;
 	// Use this for initialization
 	void Start () {
@@ -23,11 +23,11 @@ public AudioClip btn_click;
 	// Update is called once per frame
 	void Update () {
 	
-		if (admin == true) {
+		if (showInterstitial == true) {
 			print("I am in start of Menu");
 			AdsManager.ShowAdmobInterstitial();
 			AdsManager.ShowBanner();
-			admin=false;
+			showInterstitial=false;
 		}
 	}
 

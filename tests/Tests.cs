@@ -11,7 +11,7 @@ public class Tests
 	static void Fresh (int scene)
 	{
 		PlayerPrefs.DeleteAll ();
-		Menu.admin = false;
+		Menu.showInterstitial = false;
 		QuitPrompt.isQuit = false;
 		Gui_controller.totalscore = 0;
 		Gui_controller.zombieskilled = 0;
@@ -36,7 +36,7 @@ public class Tests
 	public void MenuShowsBannerAndItsInterstitialOncePerRun ()
 	{
 		Fresh (1);
-		Menu.admin = true;
+		Menu.showInterstitial = true;
 		AdsManager.interstitialsShown = 0;
 		Run ("FunBack", "wait 0.5");
 		Assert.True (AdsManager.bannerShown);
