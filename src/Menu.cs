@@ -119,7 +119,7 @@ public AudioClip btn_click;
         }
 		else if(Gui_controller.zombieskilled ==5)
 		{
-			print(""+Gui_controller.zombieskilled );
+			print(Gui_controller.zombieskilled);
             Application.LoadLevel("Mission3");
             PlayerPrefs.SetString("MissionthreeClear", "True");
             PlayerPrefs.Save();
