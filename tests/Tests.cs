@@ -1,4 +1,4 @@
-// One test a job of ../shared/PLAN.md, through the scenes that the example host builds and its commands.
+// Tests of the game's features, through the scenes that the example host builds and its commands.
 using System.IO;
 using UnityEngine;
 using Xunit;
